@@ -1,6 +1,7 @@
 namespace SL_RadCoverFlow.Web
 {
     using System.ComponentModel.DataAnnotations;
+    using System.Linq;
     using System.ServiceModel.DomainServices.EntityFramework;
     using System.ServiceModel.DomainServices.Hosting;
     using System.ServiceModel.DomainServices.Server;
@@ -18,6 +19,14 @@ namespace SL_RadCoverFlow.Web
         /// </summary>
         [Microsoft.VisualStudio.ServiceModel.DomainServices.Intellisense.SourceInfo(FileName = @"C:\Users\devuser\Documents\Visual Studio 2010\Projects\SL_RadCoverFlow\SL_RadCoverFlow.Web\MyDataBaseDomainService.cs", Line = 19, Column = 1)]
         public MyDataBaseDomainService() {
+        }
+
+        public IQueryable<Customer> GetCustomers() {
+            return this.ObjectContext.Customers;
+        }
+
+        public IQueryable<Product> GetProducts() {
+            return this.ObjectContext.Products;
         }
     }
 }
