@@ -23,9 +23,9 @@ DROP ROLE IF EXISTS sl_radcoverflow;
 CREATE ROLE sl_radcoverflow LOGIN PASSWORD 'sl_radcoverflow';
 CREATE DATABASE "MyDataBase" OWNER sl_radcoverflow;
 SQL
-PGPASSWORD=sl_radcoverflow psql -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sl_radcoverflow -d MyDataBase -f 002_SLRadCoverFlow/App_Data/MyDataBase.sql
+PGPASSWORD=sl_radcoverflow psql -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sl_radcoverflow -d MyDataBase -f SL_RadCoverFlow.Web/App_Data/MyDataBase.sql
 
-bash 002_SLRadCoverFlow/serve.sh &
+bash SL_RadCoverFlow.Web/serve.sh &
 server=$!
 for i in $(seq 60); do
     curl -sf http://127.0.0.1:8080/SL_RadCoverFlow-Web-MyDataBaseDomainService.svc/GetCustomers > /dev/null && break
